@@ -17,16 +17,16 @@ namespace SerialSystem
 		// Base32 encode
 		public static string ToBase32(uint iBase32, byte minChars = 0, byte maxChars = 0)
 		{
-			uint v1;
+			uint limit;
 			if (maxChars > 0)
 			{ // limit digits from lsd (from the right)
 				// Keeps only the lowest maxChars digits; e.g. maxChars 3 gives 32768, so 40000
 				// becomes 7232.
-				v1 = (uint)Math.Pow(32, maxChars);
-				if (iBase32 >= v1)
+				limit = (uint)Math.Pow(32, maxChars);
+				if (iBase32 >= limit)
 				{
-					uint v2 = iBase32 / v1;
-					iBase32 -= v2 * v1;
+					uint v2 = iBase32 / limit;
+					iBase32 -= v2 * limit;
 				}
 			}
 
@@ -55,8 +55,8 @@ namespace SerialSystem
 			uint iBase32 = 0;
 			for (int i = (sBase32.Length - 1); i >= 0; i--)
 			{
-				uint v1 = (uint)Math.Pow(32, sBase32.Length - 1 - i);
-				iBase32 += (uint)(Array.LastIndexOf(Base32, sBase32[i])) * v1;
+				uint placeValue = (uint)Math.Pow(32, sBase32.Length - 1 - i);
+				iBase32 += (uint)(Array.LastIndexOf(Base32, sBase32[i])) * placeValue;
 			}
 
 			return iBase32;
