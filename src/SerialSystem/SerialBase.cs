@@ -25,8 +25,7 @@ namespace SerialSystem
 				limit = (uint)Math.Pow(32, maxChars);
 				if (iBase32 >= limit)
 				{
-					uint v2 = iBase32 / limit;
-					iBase32 -= v2 * limit;
+					iBase32 -= (iBase32 / limit) * limit;
 				}
 			}
 
@@ -84,8 +83,7 @@ namespace SerialSystem
 			// Folds the value modulo 65535, so the result lies in 0 to 65534.
 			if (re >= 65535)
 			{
-				uint v1 = re / 0xFFFF;
-				re -= v1 * 0xFFFF;
+				re -= (re / 0xFFFF) * 0xFFFF;
 			}
 
 			return (ushort)re;
@@ -111,9 +109,9 @@ namespace SerialSystem
 
 			// The second sum becomes the high byte; three digits hold only 15 bits, so its top bit
 			// is lost.
-			iChksum2 = (iChksum2) << 8;
+			iChksum2 = iChksum2 << 8;
 
-			uint iChksum = (uint)(iChksum1 + iChksum2);
+			uint iChksum = iChksum1 + iChksum2;
 
 			return ToBase32(iChksum, 3, 3); // restricted to 3 base32 chars
 		}
